@@ -1,0 +1,24 @@
+using System;
+
+namespace Autodesk.Pelvotor.OdViewDll
+{
+    public partial class MakeFrameModal : System.IDisposable
+    {
+        public void Dispose()
+        {
+            // Passing true marks an explicit call, so managed resources may be released as well.
+            Dispose(true);
+            // Take this object off the finalization queue and prevent finalization code
+            // for this object from executing a second time.
+            GC.SuppressFinalize(this);
+        }
+    }
+
+
+	public class SessionSettings
+	{
+		public SessionSettings()
+		{
+		}
+	}
+}
