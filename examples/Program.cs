@@ -1,0 +1,25 @@
+using System;
+
+namespace Examples
+{
+    /// <summary>
+    /// One console for the parts' jobs: the first argument names the entry, the rest are its input.
+    /// </summary>
+    static class Program
+    {
+        static int Main(string[] args)
+        {
+            string entry = args.Length > 0 ? args[0] : string.Empty;
+            string[] rest = new string[Math.Max(0, args.Length - 1)];
+            Array.Copy(args, args.Length - rest.Length, rest, 0, rest.Length);
+            switch (entry)
+            {
+                case "search":
+                    return SearchEntry.Run(rest);
+                default:
+                    Console.Error.WriteLine("usage: Examples.exe search <folder> <words>");
+                    return 2;
+            }
+        }
+    }
+}
