@@ -16,8 +16,16 @@ namespace Examples
             {
                 case "search":
                     return SearchEntry.Run(rest);
+                case "preferences":
+                    return FactoryEntries.Preferences(rest);
+                case "preference-control":
+                    return FactoryEntries.PreferenceControl();
+                case "md5":
+                    return FactoryEntries.Md5(rest);
+                case "rule":
+                    return FactoryEntries.Rule(rest);
                 default:
-                    Console.Error.WriteLine("usage: Examples.exe search <folder> <words>");
+                    Console.Error.WriteLine("usage: Examples.exe search <folder> <words> | preferences <file> | preference-control | md5 <file> <text> | rule <rule file> [name=value ...]");
                     return 2;
             }
         }
