@@ -24,8 +24,10 @@ namespace Examples
                     return FactoryEntries.Md5(rest);
                 case "rule":
                     return FactoryEntries.Rule(rest);
+                case "odview":
+                    return OdViewEntry.Run(rest);
                 default:
-                    Console.Error.WriteLine("usage: Examples.exe search <folder> <words> | preferences <file> | preference-control | md5 <file> <text> | rule <rule file> [name=value ...]");
+                    Console.Error.WriteLine("usage: Examples.exe search <folder> <words> | preferences <file> | preference-control | md5 <file> <text> | rule <rule file> [name=value ...] | odview [seconds]");
                     return 2;
             }
         }

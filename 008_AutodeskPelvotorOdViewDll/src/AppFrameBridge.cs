@@ -1,5 +1,4 @@
 using System;
-using Autodesk.Internal.Windows;
 using Autodesk.Windows;
 
 namespace Autodesk.Pelvotor.OdViewDll

@@ -496,7 +496,7 @@ namespace Autodesk.Pelvotor.OdViewDll
 		private static ITooltipCB s_tooltip_cb = null;
 		private static long s_last_tooltip_time = 0;
 
-        static unsafe NativeRange* s_last_string = null;
+        static unsafe ATL.NativeRange* s_last_string = null;
 
         static GlobalOptionsHook s_globalopts_hook = null;
 	}

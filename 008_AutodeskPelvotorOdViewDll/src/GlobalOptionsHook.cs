@@ -1,5 +1,4 @@
 using Autodesk.Pelvotor.Api;
-using Autodesk.Pelvotor.Api.Plugins;
 using System.Windows.Forms;
 
 namespace Autodesk.Pelvotor.OdViewDll

@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using Autodesk.Pelvotor.Gui;
 using Autodesk.Pelvotor.Gui.Interface;
 using Autodesk.Pelvotor.Gui.Command;
-using Autodesk.Pelvotor.Api.Interop;
 using Autodesk.Pelvotor.Api;
-using Autodesk.Pelvotor.Api.Collections;
-using Autodesk.Pelvotor.Api.Plugins;
 using Autodesk.Pelvotor.OdViewDll;
 
 namespace Autodesk.Pelvotor.OdViewDll

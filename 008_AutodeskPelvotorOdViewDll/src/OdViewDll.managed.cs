@@ -128,6 +128,15 @@ namespace Autodesk.Pelvotor.OdViewDll
     public class StatusBar
     {
         /// <summary>
+        /// The host's main form hands over itself and its pane controls, indexed by LcOmFrame.Pane.
+        /// </summary>
+        public static void InitStatusBar(NWForm form, Control[] controls)
+        {
+            ms_form = form;
+            ms_controls = controls;
+        }
+
+        /// <summary>
         /// Returns null until the controls exist. After that, a pos outside the array throws
         /// instead of returning null.
         /// </summary>

@@ -64,6 +64,14 @@ namespace Autodesk.Pelvotor.OdViewDll
 			{
 				return m_value;
 			}
+			set
+			{
+				if (m_value != value)
+				{
+					m_value = value;
+					this.Invalidate();
+				}
+			}
 		}
 
 		protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
