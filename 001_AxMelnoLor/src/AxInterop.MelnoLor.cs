@@ -282,6 +282,273 @@ namespace AxMelnoLor
         }
     }
 
+    public class _InwControlEvents_OnFileErrorEvent
+    {
+
+        public int file_error;
+
+        public _InwControlEvents_OnFileErrorEvent(int file_error)
+        {
+            this.file_error = file_error;
+        }
+    }
+
+    public class _InwControlEvents_OnSecurityErrorEvent
+    {
+
+        public int security_error;
+
+        public _InwControlEvents_OnSecurityErrorEvent(int security_error)
+        {
+            this.security_error = security_error;
+        }
+    }
+
+    /// <summary>
+    /// The WinForms wrapper of the viewer control (the CLSID of nwVerIndependentControlClass): the
+    /// members and events that the navigator uses.
+    /// </summary>
+    [System.Windows.Forms.AxHost.ClsidAttribute("{251ebd09-9907-450c-9706-20f8287812a9}")]
+    [System.ComponentModel.DesignTimeVisibleAttribute(true)]
+    public class AxnwControl : System.Windows.Forms.AxHost
+    {
+
+        private MelnoLor.InwControl5 ocx;
+
+        private AxnwControlEventMulticaster eventMulticaster;
+
+        private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
+
+        public AxnwControl() :
+                base("251ebd09-9907-450c-9706-20f8287812a9")
+        {
+        }
+
+        [System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
+        [System.Runtime.InteropServices.DispIdAttribute(1610743808)]
+        public virtual string SRC
+        {
+            get
+            {
+                if ((this.ocx == null))
+                {
+                    throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SRC", System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
+                }
+                return this.ocx.SRC;
+            }
+            set
+            {
+                if ((this.ocx == null))
+                {
+                    throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SRC", System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertySet);
+                }
+                this.ocx.SRC = value;
+            }
+        }
+
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
+        [System.Runtime.InteropServices.DispIdAttribute(1610743812)]
+        public virtual MelnoLor.InwOpState CtlState
+        {
+            get
+            {
+                if ((this.ocx == null))
+                {
+                    throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CtlState", System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
+                }
+                return this.ocx.CtlState;
+            }
+        }
+
+        [System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
+        [System.Runtime.InteropServices.DispIdAttribute(1610809344)]
+        public virtual bool AutoSetFocusMode
+        {
+            get
+            {
+                if ((this.ocx == null))
+                {
+                    throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("AutoSetFocusMode", System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
+                }
+                return this.ocx.AutoSetFocusMode;
+            }
+            set
+            {
+                if ((this.ocx == null))
+                {
+                    throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("AutoSetFocusMode", System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertySet);
+                }
+                this.ocx.AutoSetFocusMode = value;
+            }
+        }
+
+        public event _InwControlEvents_OnFileErrorEventHandler OnFileError;
+
+        public event _InwControlEvents_OnSecurityErrorEventHandler OnSecurityError;
+
+        protected override void CreateSink()
+        {
+            try
+            {
+                this.eventMulticaster = new AxnwControlEventMulticaster(this);
+                this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(MelnoLor._InwControlEvents));
+            }
+            catch (System.Exception)
+            {
+            }
+        }
+
+        protected override void DetachSink()
+        {
+            try
+            {
+                this.cookie.Disconnect();
+            }
+            catch (System.Exception)
+            {
+            }
+        }
+
+        protected override void AttachInterfaces()
+        {
+            try
+            {
+                this.ocx = ((MelnoLor.InwControl5)(this.GetOcx()));
+            }
+            catch (System.Exception)
+            {
+            }
+        }
+
+        internal void RaiseOnOnFileError(object sender, _InwControlEvents_OnFileErrorEvent e)
+        {
+            if ((this.OnFileError != null))
+            {
+                this.OnFileError(sender, e);
+            }
+        }
+
+        internal void RaiseOnOnSecurityError(object sender, _InwControlEvents_OnSecurityErrorEvent e)
+        {
+            if ((this.OnSecurityError != null))
+            {
+                this.OnSecurityError(sender, e);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The sink that the wrapper advises on the control: it raises the wrapper's events; the
+    /// control's other notifications have no event on the wrapper and end here.
+    /// </summary>
+    public class AxnwControlEventMulticaster : MelnoLor._InwControlEvents
+    {
+
+        private AxnwControl parent;
+
+        public AxnwControlEventMulticaster(AxnwControl parent)
+        {
+            this.parent = parent;
+        }
+
+        public virtual void OnFileOpen()
+        {
+        }
+
+        public virtual void OnFileDownload()
+        {
+        }
+
+        public virtual void OnCertificateDownload()
+        {
+        }
+
+        public virtual void OnSecurityChecked()
+        {
+        }
+
+        public virtual void OnFileError(int file_error)
+        {
+            _InwControlEvents_OnFileErrorEvent onFileErrorEvent = new _InwControlEvents_OnFileErrorEvent(file_error);
+            this.parent.RaiseOnOnFileError(this.parent, onFileErrorEvent);
+        }
+
+        public virtual void OnSecurityError(int security_error)
+        {
+            _InwControlEvents_OnSecurityErrorEvent onSecurityErrorEvent = new _InwControlEvents_OnSecurityErrorEvent(security_error);
+            this.parent.RaiseOnOnSecurityError(this.parent, onSecurityErrorEvent);
+        }
+
+        public virtual void OnContextMenu(int x_coord, int y_coord, ref bool bHandled)
+        {
+        }
+
+        public virtual void OnLButtonDown(int flags, int x_coord, int y_coord)
+        {
+        }
+
+        public virtual void OnLButtonUp(int flags, int x_coord, int y_coord)
+        {
+        }
+
+        public virtual void OnKeyDown(int key_code, int key_data, ref bool bHandled)
+        {
+        }
+
+        public virtual void OnKeyUp(int key_code, int key_data, ref bool bHandled)
+        {
+        }
+
+        public virtual void OnMButtonDown(int flags, int x_coord, int y_coord)
+        {
+        }
+
+        public virtual void OnMButtonUp(int flags, int x_coord, int y_coord)
+        {
+        }
+
+        public virtual void OnMouseMove(int flags, int x_coord, int y_coord)
+        {
+        }
+
+        public virtual void OnMouseWheel(int flags, int delta, int x_coord, int y_coord)
+        {
+        }
+
+        public virtual void OnEnableUserNavMode(int mode, string display_name, ref bool bEnable)
+        {
+        }
+
+        public virtual void OnNavModeChanged(int mode)
+        {
+        }
+
+        public virtual void OnEnableContextMenuCmd(int cmd_ndx, string display_name, ref bool bEnable)
+        {
+        }
+
+        public virtual void OnUserContextMenuCmd(int cmd_ndx)
+        {
+        }
+
+        public virtual void OnProgressError(int error_number, string description, string filename, ref bool bCancel, ref bool bHandled)
+        {
+        }
+
+        public virtual void OnProgressPublished(string filename, object pub_attrib, string password, ref bool bHandled)
+        {
+        }
+
+        public virtual void OnXRefResolve(string filename, ref string resolved, ref bool bHandled)
+        {
+        }
+
+        public virtual void OnOutOfMemory()
+        {
+        }
+    }
+
     [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Design", "CA1011:ConsiderPassingBaseTypesAsParameters")]
     public delegate void _InwControlEvents_OnContextMenuEventHandler(object sender, _InwControlEvents_OnContextMenuEvent e);
 

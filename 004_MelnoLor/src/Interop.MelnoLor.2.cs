@@ -13,7 +13,7 @@ namespace MelnoLor
     [GuidAttribute("6126CAE2-F401-4C84-AE68-DF4D60D91049")]
     [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
     [ComSourceInterfacesAttribute("MelnoLor._InwScriptParserEvents\0\0")]
-    public class nwScriptParserClass : InwScriptParser, nwScriptParser, _InwScriptParserEvents_Event {
+    public partial class nwScriptParserClass : InwScriptParser, nwScriptParser, _InwScriptParserEvents_Event {
         
         /// <summary>
         /// InternalCall extern members have no managed body; the runtime forwards each call to the
@@ -66,7 +66,7 @@ namespace MelnoLor
     [ComImportAttribute()]
     [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
     [GuidAttribute("C25F419B-EF83-462D-95C6-F9ECFAE915C6")]
-    public class nwUtilityObjectClass : InwUtilityObject, nwUtilityObject {
+    public partial class nwUtilityObjectClass : InwUtilityObject, nwUtilityObject {
         
         /// <summary>
         /// The reserved parameters are Optional VARIANTs; when omitted, the interop layer passes a
@@ -94,7 +94,7 @@ namespace MelnoLor
     [ComImportAttribute()]
     [GuidAttribute("251EBD09-9907-450C-9706-20F8287812A9")]
     [ComSourceInterfacesAttribute("MelnoLor._InwControlEvents\0\0")]
-    public class nwVerIndependentControlClass : InwControl5, nwVerIndependentControl, _InwControlEvents_Event {
+    public partial class nwVerIndependentControlClass : InwControl5, nwVerIndependentControl, _InwControlEvents_Event {
         
         /// <summary>
         /// The argument and result are VARIANTs, so any boxed primitive, string or COM object may
@@ -172,7 +172,7 @@ namespace MelnoLor
     [ComImportAttribute()]
     [ComSourceInterfacesAttribute("MelnoLor._InwScriptParserEvents\0\0")]
     [GuidAttribute("57BD6294-FEB6-4D48-AAEB-CD230560347B")]
-    public class nwVerIndependentScriptParserClass : InwScriptParser, nwVerIndependentScriptParser, _InwScriptParserEvents_Event {
+    public partial class nwVerIndependentScriptParserClass : InwScriptParser, nwVerIndependentScriptParser, _InwScriptParserEvents_Event {
         
         [DispIdAttribute(1610743808)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]

@@ -42,6 +42,7 @@ namespace MelnoLor
 	[SuppressUnmanagedCodeSecurity]
 	[Guid("079FBAE5-301D-4411-A4D0-3F878B4E67F5")]
 	[TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FHidden)]
+	[ComEventInterface(typeof(_InwOpStateEvents), typeof(_InwOpStateEvents_EventProvider))]
 	internal interface _InwOpStateEvents_Event
 	{
 		/// <summary>
@@ -745,7 +746,7 @@ namespace MelnoLor
 		}
 	}
 
-	internal delegate void _InwScriptParserEvents_OnScriptErrorEventHandler(object sender);
+	public delegate void _InwScriptParserEvents_OnScriptErrorEventHandler(object sender);
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[Guid("4323C778-C638-4188-8643-5EFEEDA3AA39")]
 	internal interface _InwScriptParserEvents
@@ -756,6 +757,7 @@ namespace MelnoLor
 	[SuppressUnmanagedCodeSecurity]
 	[Guid("4323C778-C638-4188-8643-5EFEEDA3AA39")]
 	[TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FHidden)]
+	[ComEventInterface(typeof(_InwScriptParserEvents), typeof(_InwScriptParserEvents_EventProvider))]
 	internal interface _InwScriptParserEvents_Event
 	{
 		[DispId(1)]

@@ -1,7 +1,6 @@
 using System;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Windows;
-using Autodesk.AutoCAD.Internal;
 using System.Reflection;
 using Microsoft.Win32;
 using Autodesk.AutoCAD.DatabaseServices;

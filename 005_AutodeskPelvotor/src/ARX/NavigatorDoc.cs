@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using MelnoLor;
 using System.Security.Cryptography;
-using Autodesk.AutoCAD.Internal;
 using Autodesk.AutoCAD.ApplicationServices;
 
 using Autodesk.AutoCAD.DatabaseServices;
