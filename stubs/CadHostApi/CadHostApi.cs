@@ -48,25 +48,21 @@ namespace Autodesk.AutoCAD.Windows
         Snappable = 0x8
     }
 
-    /// <summary>A docking palette of the host, holding named pages.</summary>
+    /// <summary>A docking palette of the host; showing its pages is the host's work.</summary>
     public class PaletteSet
     {
         public PaletteSet(string name, Guid toolId)
         {
             Name = name;
-            ToolId = toolId;
         }
 
         public string Name { get; set; }
-        public Guid ToolId { get; }
         public PaletteSetStyles Style { get; set; }
         public Size MinimumSize { get; set; }
         public bool Visible { get; set; }
-        public List<KeyValuePair<string, Control>> Palettes { get; } = new List<KeyValuePair<string, Control>>();
 
         public void Add(string name, Control control)
         {
-            Palettes.Add(new KeyValuePair<string, Control>(name, control));
         }
     }
 }
@@ -208,16 +204,15 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public string Name { get; set; }
         public object Window { get; set; }
         public Editor Editor { get; } = new Editor();
-        public List<string> SentStrings { get; } = new List<string>();
 
         public event CommandEventHandler CommandWillStart;
         public event CommandEventHandler CommandEnded;
         public event CommandEventHandler CommandCancelled;
         public event CommandEventHandler CommandFailed;
 
+        /// <summary>Running the command is the host's work.</summary>
         public void SendStringToExecute(string command, bool activate, bool wrapUpInactiveDoc, bool echoCommand)
         {
-            SentStrings.Add(command);
         }
 
         public DocumentLock LockDocument(DocumentLockMode mode, string globalCommandName, string localCommandName, bool promptIfFails)
