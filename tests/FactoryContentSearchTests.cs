@@ -122,12 +122,19 @@ public class FactoryContentSearchTests : IDisposable
     }
 
     [Fact]
-    public void ARebuildWithOverwriteDropsTheFamiliesIndexedBefore()
+    public void ARebuildWithOverwriteDropsTheFamiliesIndexedBeforeAndAnAppendKeepsThem()
     {
         Rebuild(WriteFamily("pump", "F1", "Pump"));
         Rebuild(WriteFamily("valve", "F2", "Valve"));
 
         Assert.Null(new Search().SearchResult("pump"));
+        Assert.Equal(new[] { "F2" }, Ids(new Search().SearchResult("valve")));
+
+        Index index = new Index();
+        Assert.True(index.BeginIndex(false));
+        Assert.True(index.AddIndex(WriteFamily("pump", "F1", "Pump")));
+        Assert.True(index.EndIndex());
+        Assert.Equal(new[] { "F1" }, Ids(new Search().SearchResult("pump")));
         Assert.Equal(new[] { "F2" }, Ids(new Search().SearchResult("valve")));
     }
 

@@ -78,6 +78,10 @@ public class FactoryDesignTests
             Buttons(control)[1].Checked = true;
 
             Assert.False(control.UseFactoryOnlyInterface);
+
+            control.UseFactoryOnlyInterface = true;
+            control.UseFactoryOnlyInterface = false;
+            Assert.True(Buttons(control)[1].Checked);
         }
     }
 }

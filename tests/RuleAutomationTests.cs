@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using RuleAddIn;
 using RuleAutomation;
@@ -37,6 +38,17 @@ public class RuleAutomationTests
     }
 
     [Fact]
+    public void ASecondCallWithTheSameApplicationRunsThroughTheCachedRunner()
+    {
+        AddRuleAddIn();
+
+        GlobalInterface.ExecuteRule(m_application, "/rules/first.iLogicVb");
+        Assert.Equal(0, GlobalInterface.ExecuteRule(m_application, "/rules/second.iLogicVb"));
+
+        Assert.Equal(new[] { "/rules/first.iLogicVb", "/rules/second.iLogicVb" }, m_addIn.Runs.Select(run => run.Rule));
+    }
+
+    [Fact]
     public void TheConnectorOverloadAlwaysRunsTheFixedRuleFile()
     {
         AddRuleAddIn();
@@ -68,7 +80,7 @@ public class RuleAutomationTests
     {
         m_application.ApplicationAddIns.Add(new Inventor.ApplicationAddIn("{00000000-0000-0000-0000-000000000001}", m_addIn));
 
-        Assert.Equal(0, GlobalInterface.ExecuteRule(m_application, "/rules/place.iLogicVb"));
+        Assert.Equal(-1, GlobalInterface.ExecuteRule(m_application, "/rules/place.iLogicVb"));
 
         Assert.Empty(m_addIn.Runs);
     }

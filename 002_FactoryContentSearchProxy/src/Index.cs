@@ -14,7 +14,7 @@ namespace FactoryContentSearchProxy
         IndexWriter mIndexWriter;
         /// <summary>
         /// Returns false if a session is already open or the writer cannot be created; true for
-        /// bOverwrite discards the existing index.
+        /// bOverwrite discards the existing index, false adds to it.
         /// </summary>
         public bool BeginIndex(bool bOverwrite)
         {
@@ -25,7 +25,7 @@ namespace FactoryContentSearchProxy
 
             try
             {
-                Directory dir = FSDirectory.GetDirectory(Utilities.IndexDirectory, true);
+                Directory dir = FSDirectory.GetDirectory(Utilities.IndexDirectory, bOverwrite);
                 Lucene.Net.Analysis.Analyzer a = new StandardAnalyzer();
                 mIndexWriter = new IndexWriter(dir, a, bOverwrite);
             }
@@ -62,8 +62,8 @@ namespace FactoryContentSearchProxy
         }
 
         /// <summary>
-        /// Optimize merges segments before closing; if either call throws, the writer stays set and
-        /// a new BeginIndex is refused.
+        /// Optimize merges segments before closing; the writer is closed even when Optimize throws,
+        /// so a new BeginIndex is not refused.
         /// </summary>
         public bool EndIndex()
         {
@@ -74,9 +74,15 @@ namespace FactoryContentSearchProxy
 
             try
             {
-                mIndexWriter.Optimize();
-                mIndexWriter.Close();
-                mIndexWriter = null;
+                try
+                {
+                    mIndexWriter.Optimize();
+                }
+                finally
+                {
+                    mIndexWriter.Close();
+                    mIndexWriter = null;
+                }
             }
             catch (Exception)
             {

@@ -20,6 +20,7 @@ public static class MD5Util
         hash = null;
         md5 = MD5.Create();
         hash = md5.ComputeHash(bytes);
+        md5.Dispose();
         string result = BytesToString(hash);
         return result;
     }
@@ -33,6 +34,7 @@ public static class MD5Util
         // Hashes from the stream's current position to its end. The stream is neither rewound nor
         // closed here.
         hash = md5.ComputeHash(stream);
+        md5.Dispose();
         string result = BytesToString(hash);
         return result;
     }

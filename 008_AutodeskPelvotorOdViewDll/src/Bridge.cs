@@ -405,11 +405,12 @@ namespace Autodesk.Pelvotor.OdViewDll
 			set // range 0.0 to 1.0
 			{
 				Doc *doc = *(Doc **)Module1.g_active_doc;
+				if (doc == null)
+					return;
 				LcOmDoc *omDoc = (LcOmDoc *)doc;
 				LcOpKernelEx *lcOpKernEx = (LcOpKernelEx *)Module1.omdoc_opkernelex(omDoc);
 				DocState *docState = (DocState *)doc;
-				if (doc != null)
-					Module1.omoperator_set_transparency(lcOpKernEx, Module1.GetCurrentSelectionSetWithoutMemory(docState), (float)value);
+				Module1.omoperator_set_transparency(lcOpKernEx, Module1.GetCurrentSelectionSetWithoutMemory(docState), (float)value);
 			}
 		}
 

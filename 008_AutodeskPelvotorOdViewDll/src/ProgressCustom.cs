@@ -83,8 +83,8 @@ namespace Autodesk.Pelvotor.OdViewDll
 		{
 			// Paints immediately rather than waiting for Invalidate. Reading Handle creates the
 			// window handle if it does not exist yet.
-			Graphics graphics = Graphics.FromHwnd(Handle);
-			DoPaint(graphics);
+			using (Graphics graphics = Graphics.FromHwnd(Handle))
+				DoPaint(graphics);
 		}
 
 		static public int BarFactor()

@@ -19,9 +19,8 @@ namespace RuleAutomation
             {
             }
 
-            // Zero is returned both on failure and after a successful run, so callers cannot tell
-            // them apart.
-            return 0;
+            // A failure returns -1; a run returns the rule's status.
+            return -1;
         }
 
         public static int ExecuteRule(Inventor.Application invApp, string ruleFilePath)
@@ -31,7 +30,7 @@ namespace RuleAutomation
 
         /// <summary>
         /// A null args map runs the rule without arguments; any exception, including a null runner
-        /// from the pool, yields zero.
+        /// from the pool, yields -1.
         /// </summary>
         public static int ExecuteRule(Inventor.Application invApp, string ruleFilePath, Inventor.NameValueMap args)
         {
@@ -45,7 +44,7 @@ namespace RuleAutomation
             {
             }
 
-            return 0;
+            return -1;
         }
 
         /// <summary>

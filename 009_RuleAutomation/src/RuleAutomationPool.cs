@@ -36,8 +36,10 @@ namespace RuleAutomation
                 }
 
                 // A later caller's handle is released here because the cached runner keeps the
-                // first one, so the caller must not use its reference afterwards.
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(InvApp);
+                // first one, so the caller must not use its reference afterwards. The handle that
+                // the runner holds itself is not released.
+                if (!ReferenceEquals(InvApp, ((iLogicRuleAutomation)mListRuleAutomation[0]).mApp))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(InvApp);
                 return mListRuleAutomation[0];
             }
             catch (Exception)

@@ -12,7 +12,7 @@ namespace RuleAutomation
         private const String kiLogicAddinClientId = "{3bdd8d79-2179-4b11-8a5a-257b1c0263ac}";
         
         private Object miLogicRuleAuto;
-        private Inventor.Application mApp;
+        internal Inventor.Application mApp;
 
         public iLogicRuleAutomation(Inventor.Application invApp)
         {
@@ -22,7 +22,7 @@ namespace RuleAutomation
 
         /// <summary>
         /// Returns null when the add-in is not loaded, which makes every later run throw inside its
-        /// try and return zero.
+        /// try and return -1.
         /// </summary>
         public static object GetiLogicAutomation(Inventor.Application app)
         {
@@ -72,13 +72,14 @@ namespace RuleAutomation
                     args[1] = strRulePath;
                     args[2] = ruleArguments;
 
-                    // The arguments map is passed as the third parameter; a null result also
-                    // returns zero.
+                    // The arguments map is passed as the third parameter; a null result returns
+                    // zero.
                     object runResult = type.InvokeMember("RunExternalRuleWithArguments", BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Instance, null, miLogicRuleAuto, args);
                     if (runResult == null)
                     {
                         return 0;
                     }
+                    return Convert.ToInt32(runResult);
                 }
                 else
                 {
@@ -91,14 +92,15 @@ namespace RuleAutomation
                     {
                         return 0;
                     }
+                    return Convert.ToInt32(runResult);
                 }
                 
             }
             catch (Exception)
             {
             }
-            // Every path returns zero, whether the rule ran, returned null or threw.
-            return 0;
+            // A run returns the rule's result, zero when it gives none; a failure returns -1.
+            return -1;
         }
 
         /// <summary>
@@ -119,12 +121,13 @@ namespace RuleAutomation
                 {
                     return 0;
                 }
+                return Convert.ToInt32(runResult);
             }
             catch (Exception)
             {
             }
 
-            return 0;
+            return -1;
         }
 
         public void Clear()

@@ -31,7 +31,7 @@ namespace Lucene.Net.Store
         }
 
         /// <summary>
-        /// create = true makes the folder when it is missing and keeps an index that is there;
+        /// create = true makes the folder when it is missing and erases what it holds;
         /// create = false opens an existing index and throws when there is none.
         /// </summary>
         public static FSDirectory GetDirectory(DirectoryInfo path, bool create)
@@ -39,6 +39,10 @@ namespace Lucene.Net.Store
             if (create)
             {
                 path.Create();
+                foreach (FileInfo file in path.GetFiles())
+                {
+                    file.Delete();
+                }
             }
             L.Store.Directory inner = new L.Store.SimpleFSDirectory(path);
             if (!create && !L.Index.DirectoryReader.IndexExists(inner))

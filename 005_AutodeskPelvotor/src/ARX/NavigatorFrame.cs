@@ -336,10 +336,10 @@ namespace Autodesk.Pelvotor.ARX
             }
             finally
             {
-                // The flag is set in the finally block, so it is raised even when there is no
-                // active document or the temp name cannot be made. In that case no nwcout starts
-                // and the flag stays set until a later sync reaches SyncEnd.
-                m_sync_begun = true;
+                // The flag is raised only with an active drawing window, so a later nwcout that the
+                // user starts is not taken for a sync. It is still raised when the temp name cannot
+                // be made; then no nwcout starts and the flag stays set until a sync reaches SyncEnd.
+                m_sync_begun = m_doc != null && m_doc.Window != null;
             }
         }
 

@@ -77,6 +77,7 @@ namespace Autodesk.Factory.Design.UI.Controls
 			}
 			set {
 				this.factoryRadioButton.Checked = value;
+				this.inventorRadioButton.Checked = !value;
 			}
 		}
 	}
