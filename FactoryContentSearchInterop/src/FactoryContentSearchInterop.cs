@@ -5,13 +5,13 @@ using System.Reflection;
 
 class CFactoryContentIndexServerInterop : IDisposable
 {
-    protected virtual void Dispose(bool t)
+    protected virtual void Dispose(bool disposing)
     {
-        if (t)
-            dw();
+        if (disposing)
+            Destroy();
     }
 
-    void dw()
+    void Destroy()
     {
     }
 

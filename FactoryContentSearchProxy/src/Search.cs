@@ -4,7 +4,6 @@ using System.Linq;
 using Lucene.Net.Analysis.Standard;
 using Lucene.Net.Documents;
 using Lucene.Net.Search;
-using Lucene.Net.QueryParsers;
 using Lucene.Net.Index;
 using Lucene.Net.Store;
 
@@ -23,12 +22,9 @@ namespace FactoryContentSearchProxy
             IndexSearcher searcher = new IndexSearcher(dir);
             try
             {
-                Term term = new Term("Content", strKey);
-                QueryParser parser = new QueryParser("Content", new StandardAnalyzer());
                 string[] words = Utilities.SplitKeyToArray(strKey);
-                Query query = null;
 
-                BooleanQuery bq_1 = new BooleanQuery();
+                BooleanQuery wordsQuery = new BooleanQuery();
 
                 foreach (string word in words)
                 {
@@ -38,13 +34,11 @@ namespace FactoryContentSearchProxy
                     if (key.Length > 0)
                     {
                         PrefixQuery pq_key = new PrefixQuery(new Term("Content", key));
-                        bq_1.Add(pq_key, BooleanClause.Occur.MUST);
+                        wordsQuery.Add(pq_key, BooleanClause.Occur.MUST);
                     }
                 }
 
-                query = bq_1;
-
-                Hits hits = searcher.Search(query);
+                Hits hits = searcher.Search(wordsQuery);
                 // Callers get null, not an empty array, for no hits.
                 if (hits.Length() <= 0)
                 {
@@ -95,17 +89,17 @@ namespace FactoryContentSearchProxy
                 }
                 else
                 {
-                    BooleanQuery bq_1 = new BooleanQuery();
+                    BooleanQuery wordsQuery = new BooleanQuery();
                     foreach (string word in words)
                     {
                         string key = word.Trim().ToLower();
                         if (key.Length > 0)
                         {
                             PrefixQuery pq_key = new PrefixQuery(new Term("Content", key));
-                            bq_1.Add(pq_key, BooleanClause.Occur.SHOULD);
+                            wordsQuery.Add(pq_key, BooleanClause.Occur.SHOULD);
                         }
                     }
-                    query = bq_1;
+                    query = wordsQuery;
                 }
 
                 Hits hits = searcher.Search(query);

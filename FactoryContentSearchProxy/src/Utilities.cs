@@ -11,19 +11,19 @@ namespace FactoryContentSearchProxy
         /// </summary>
         const string IndexSubFolder = "{E8A6AF25-6666-8888-AAAA-4898D689A9EB}";
         static char[] splitValue = new char[] { ' ', '-', '+', '(', ')' };
-        static DirectoryInfo mstrIndexDirectory;
+        static DirectoryInfo mIndexDirectory;
         public static DirectoryInfo IndexDirectory
         {
             get
             {
                 // Resolved lazily and cached for the process lifetime; later changes to the
                 // environment are not picked up.
-                if (mstrIndexDirectory == null)
+                if (mIndexDirectory == null)
                 {
                     string strBaseFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-                    mstrIndexDirectory = new DirectoryInfo(Path.Combine(strBaseFolder, IndexSubFolder));
+                    mIndexDirectory = new DirectoryInfo(Path.Combine(strBaseFolder, IndexSubFolder));
                 }
-                return mstrIndexDirectory;
+                return mIndexDirectory;
             }
         }
 

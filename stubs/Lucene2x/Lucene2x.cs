@@ -336,18 +336,3 @@ namespace Lucene.Net.Search
         }
     }
 }
-
-namespace Lucene.Net.QueryParsers
-{
-    using Lucene.Net.Analysis;
-
-    public class QueryParser
-    {
-        readonly Lucene48::Lucene.Net.QueryParsers.Classic.QueryParser m_inner;
-
-        public QueryParser(string field, Analyzer analyzer)
-        {
-            m_inner = new Lucene48::Lucene.Net.QueryParsers.Classic.QueryParser(L.Util.LuceneVersion.LUCENE_48, field, analyzer.Inner);
-        }
-    }
-}
