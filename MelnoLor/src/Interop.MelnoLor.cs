@@ -110,7 +110,7 @@ namespace MelnoLor
 			// A failing lookup throws here, before either field is assigned. m_ConnectionPoint
 			// stays null, so the next add retries Init.
 			m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-			m_ConnectionPoint = (IConnectionPoint)connectionPoint;
+			m_ConnectionPoint = connectionPoint;
 			// The list only ever holds sink helpers of this provider. The remove accessors cast
 			// each entry without checking it.
 			m_aEventSinkHelpers = new ArrayList();
@@ -161,18 +161,18 @@ namespace MelnoLor
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							do
 							{
-								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[index];
 								// Only this event's delegate field is compared. Helpers created
 								// for other events have it null and are skipped. Equals matches on
 								// the same target and method, and only the first match is removed.
 								if (inwOpStateEvents_SinkHelper.m_OnSavedViewsChangedDelegate != null && inwOpStateEvents_SinkHelper.m_OnSavedViewsChangedDelegate.Equals(value))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									// The helper leaves the list before Unadvise. If Unadvise
 									// throws, the entry is already gone and will not be matched
 									// again.
@@ -191,9 +191,9 @@ namespace MelnoLor
 									}
 									break;
 								}
-								num++;
+								index++;
 							}
-							while (num < count);
+							while (index < count);
 						}
 					}
 				}
@@ -239,15 +239,15 @@ namespace MelnoLor
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							do
 							{
-								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[index];
 								if (inwOpStateEvents_SinkHelper.m_OnCurrentViewChangedDelegate != null && inwOpStateEvents_SinkHelper.m_OnCurrentViewChangedDelegate.Equals(value))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(inwOpStateEvents_SinkHelper.m_dwCookie);
 									if (1 >= count)
 									{
@@ -257,9 +257,9 @@ namespace MelnoLor
 									}
 									break;
 								}
-								num++;
+								index++;
 							}
-							while (num < count);
+							while (index < count);
 						}
 					}
 				}
@@ -305,15 +305,15 @@ namespace MelnoLor
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							do
 							{
-								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[index];
 								if (inwOpStateEvents_SinkHelper.m_OnPlanViewChangedDelegate != null && inwOpStateEvents_SinkHelper.m_OnPlanViewChangedDelegate.Equals(value))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(inwOpStateEvents_SinkHelper.m_dwCookie);
 									if (1 >= count)
 									{
@@ -323,9 +323,9 @@ namespace MelnoLor
 									}
 									break;
 								}
-								num++;
+								index++;
 							}
-							while (num < count);
+							while (index < count);
 						}
 					}
 				}
@@ -371,15 +371,15 @@ namespace MelnoLor
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							do
 							{
-								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[index];
 								if (inwOpStateEvents_SinkHelper.m_OnSectionViewChangedDelegate != null && inwOpStateEvents_SinkHelper.m_OnSectionViewChangedDelegate.Equals(value))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(inwOpStateEvents_SinkHelper.m_dwCookie);
 									if (1 >= count)
 									{
@@ -389,9 +389,9 @@ namespace MelnoLor
 									}
 									break;
 								}
-								num++;
+								index++;
 							}
-							while (num < count);
+							while (index < count);
 						}
 					}
 				}
@@ -436,15 +436,15 @@ namespace MelnoLor
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							do
 							{
-								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[index];
 								if (inwOpStateEvents_SinkHelper.m_OnCurrentAnimationChangedDelegate != null && inwOpStateEvents_SinkHelper.m_OnCurrentAnimationChangedDelegate.Equals(value))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(inwOpStateEvents_SinkHelper.m_dwCookie);
 									if (1 >= count)
 									{
@@ -454,9 +454,9 @@ namespace MelnoLor
 									}
 									break;
 								}
-								num++;
+								index++;
 							}
-							while (num < count);
+							while (index < count);
 						}
 					}
 				}
@@ -501,15 +501,15 @@ namespace MelnoLor
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							do
 							{
-								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[index];
 								if (inwOpStateEvents_SinkHelper.m_OnCurrentSceneChangedDelegate != null && inwOpStateEvents_SinkHelper.m_OnCurrentSceneChangedDelegate.Equals(value))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(inwOpStateEvents_SinkHelper.m_dwCookie);
 									if (1 >= count)
 									{
@@ -519,9 +519,9 @@ namespace MelnoLor
 									}
 									break;
 								}
-								num++;
+								index++;
 							}
-							while (num < count);
+							while (index < count);
 						}
 					}
 				}
@@ -566,15 +566,15 @@ namespace MelnoLor
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							do
 							{
-								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[index];
 								if (inwOpStateEvents_SinkHelper.m_OnCurrentSelectionChangedDelegate != null && inwOpStateEvents_SinkHelper.m_OnCurrentSelectionChangedDelegate.Equals(value))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(inwOpStateEvents_SinkHelper.m_dwCookie);
 									if (1 >= count)
 									{
@@ -584,9 +584,9 @@ namespace MelnoLor
 									}
 									break;
 								}
-								num++;
+								index++;
 							}
-							while (num < count);
+							while (index < count);
 						}
 					}
 				}
@@ -632,15 +632,15 @@ namespace MelnoLor
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							do
 							{
-								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[index];
 								if (inwOpStateEvents_SinkHelper.m_OnCurrentSceneChangingDelegate != null && inwOpStateEvents_SinkHelper.m_OnCurrentSceneChangingDelegate.Equals(value))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(inwOpStateEvents_SinkHelper.m_dwCookie);
 									if (1 >= count)
 									{
@@ -650,9 +650,9 @@ namespace MelnoLor
 									}
 									break;
 								}
-								num++;
+								index++;
 							}
-							while (num < count);
+							while (index < count);
 						}
 					}
 				}
@@ -697,15 +697,15 @@ namespace MelnoLor
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							do
 							{
-								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_InwOpStateEvents_SinkHelper inwOpStateEvents_SinkHelper = (_InwOpStateEvents_SinkHelper)m_aEventSinkHelpers[index];
 								if (inwOpStateEvents_SinkHelper.m_OnCustomChangedDelegate != null && inwOpStateEvents_SinkHelper.m_OnCustomChangedDelegate.Equals(value))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(inwOpStateEvents_SinkHelper.m_dwCookie);
 									if (1 >= count)
 									{
@@ -715,9 +715,9 @@ namespace MelnoLor
 									}
 									break;
 								}
-								num++;
+								index++;
 							}
-							while (num < count);
+							while (index < count);
 						}
 					}
 				}
@@ -793,7 +793,7 @@ namespace MelnoLor
 					57
 				});
 			m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-			m_ConnectionPoint = (IConnectionPoint)connectionPoint;
+			m_ConnectionPoint = connectionPoint;
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -830,17 +830,17 @@ namespace MelnoLor
 					if (m_aEventSinkHelpers != null)
 					{
 						int count = m_aEventSinkHelpers.Count;
-						int num = 0;
+						int index = 0;
 						if (0 < count)
 						{
 							do
 							{
-								_InwScriptParserEvents_SinkHelper inwScriptParserEvents_SinkHelper = (_InwScriptParserEvents_SinkHelper)m_aEventSinkHelpers[num];
+								_InwScriptParserEvents_SinkHelper inwScriptParserEvents_SinkHelper = (_InwScriptParserEvents_SinkHelper)m_aEventSinkHelpers[index];
 								// Matching uses delegate equality; a handler added twice needs two
 								// removes.
 								if (inwScriptParserEvents_SinkHelper.m_OnScriptErrorDelegate != null && inwScriptParserEvents_SinkHelper.m_OnScriptErrorDelegate.Equals(value))
 								{
-									m_aEventSinkHelpers.RemoveAt(num);
+									m_aEventSinkHelpers.RemoveAt(index);
 									m_ConnectionPoint.Unadvise(inwScriptParserEvents_SinkHelper.m_dwCookie);
 									// This was the last subscription, so the connection point is
 									// released. The next add looks it up again.
@@ -852,9 +852,9 @@ namespace MelnoLor
 									}
 									break;
 								}
-								num++;
+								index++;
 							}
-							while (num < count);
+							while (index < count);
 						}
 					}
 				}

@@ -102,7 +102,7 @@ namespace MelnoLor
                                 // delegate objects that still match here. Only the first matching
                                 // sink is removed, so a handler added twice needs two removes.
                                 // Sinks made for other events have this slot null and are skipped.
-                                if (sinkHelper.m_OnFileOpenDelegate != null && (sinkHelper.m_OnFileOpenDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnFileOpenDelegate != null && sinkHelper.m_OnFileOpenDelegate.Equals(value)) {
                                     // The sink leaves the list before Unadvise runs. If Unadvise
                                     // throws, the sink stays out of the list and the exception
                                     // leaves the accessor after the lock is released.
@@ -171,7 +171,7 @@ namespace MelnoLor
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
                                 // Only sinks added through OnFileDownload have this slot set, so a
                                 // handler added to another event is never removed here.
-                                if (sinkHelper.m_OnFileDownloadDelegate != null && (sinkHelper.m_OnFileDownloadDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnFileDownloadDelegate != null && sinkHelper.m_OnFileDownloadDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -224,7 +224,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnCertificateDownloadDelegate != null && (sinkHelper.m_OnCertificateDownloadDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnCertificateDownloadDelegate != null && sinkHelper.m_OnCertificateDownloadDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     // Example: 2 sinks, one for this event and one for OnFileOpen.
@@ -280,7 +280,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnSecurityCheckedDelegate != null && (sinkHelper.m_OnSecurityCheckedDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnSecurityCheckedDelegate != null && sinkHelper.m_OnSecurityCheckedDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -333,7 +333,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnFileErrorDelegate != null && (sinkHelper.m_OnFileErrorDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnFileErrorDelegate != null && sinkHelper.m_OnFileErrorDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -386,7 +386,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnSecurityErrorDelegate != null && (sinkHelper.m_OnSecurityErrorDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnSecurityErrorDelegate != null && sinkHelper.m_OnSecurityErrorDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -440,7 +440,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnContextMenuDelegate != null && (sinkHelper.m_OnContextMenuDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnContextMenuDelegate != null && sinkHelper.m_OnContextMenuDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -494,7 +494,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnLButtonDownDelegate != null && (sinkHelper.m_OnLButtonDownDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnLButtonDownDelegate != null && sinkHelper.m_OnLButtonDownDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -547,7 +547,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnLButtonUpDelegate != null && (sinkHelper.m_OnLButtonUpDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnLButtonUpDelegate != null && sinkHelper.m_OnLButtonUpDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -600,7 +600,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnKeyDownDelegate != null && (sinkHelper.m_OnKeyDownDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnKeyDownDelegate != null && sinkHelper.m_OnKeyDownDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -653,7 +653,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnKeyUpDelegate != null && (sinkHelper.m_OnKeyUpDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnKeyUpDelegate != null && sinkHelper.m_OnKeyUpDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -706,7 +706,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnMButtonDownDelegate != null && (sinkHelper.m_OnMButtonDownDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnMButtonDownDelegate != null && sinkHelper.m_OnMButtonDownDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -759,7 +759,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnMButtonUpDelegate != null && (sinkHelper.m_OnMButtonUpDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnMButtonUpDelegate != null && sinkHelper.m_OnMButtonUpDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -813,7 +813,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnMouseMoveDelegate != null && (sinkHelper.m_OnMouseMoveDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnMouseMoveDelegate != null && sinkHelper.m_OnMouseMoveDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -866,7 +866,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnMouseWheelDelegate != null && (sinkHelper.m_OnMouseWheelDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnMouseWheelDelegate != null && sinkHelper.m_OnMouseWheelDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -919,7 +919,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnEnableUserNavModeDelegate != null && (sinkHelper.m_OnEnableUserNavModeDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnEnableUserNavModeDelegate != null && sinkHelper.m_OnEnableUserNavModeDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -972,7 +972,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnNavModeChangedDelegate != null && (sinkHelper.m_OnNavModeChangedDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnNavModeChangedDelegate != null && sinkHelper.m_OnNavModeChangedDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -1025,7 +1025,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnEnableContextMenuCmdDelegate != null && (sinkHelper.m_OnEnableContextMenuCmdDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnEnableContextMenuCmdDelegate != null && sinkHelper.m_OnEnableContextMenuCmdDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -1078,7 +1078,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnUserContextMenuCmdDelegate != null && (sinkHelper.m_OnUserContextMenuCmdDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnUserContextMenuCmdDelegate != null && sinkHelper.m_OnUserContextMenuCmdDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -1131,7 +1131,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnProgressErrorDelegate != null && (sinkHelper.m_OnProgressErrorDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnProgressErrorDelegate != null && sinkHelper.m_OnProgressErrorDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -1184,7 +1184,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnProgressPublishedDelegate != null && (sinkHelper.m_OnProgressPublishedDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnProgressPublishedDelegate != null && sinkHelper.m_OnProgressPublishedDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -1237,7 +1237,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnXRefResolveDelegate != null && (sinkHelper.m_OnXRefResolveDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnXRefResolveDelegate != null && sinkHelper.m_OnXRefResolveDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
@@ -1290,7 +1290,7 @@ namespace MelnoLor
                         if (0 < count) {
                             do {
                                 _InwControlEvents_SinkHelper sinkHelper = (_InwControlEvents_SinkHelper)m_aEventSinkHelpers[index];
-                                if (sinkHelper.m_OnOutOfMemoryDelegate != null && (sinkHelper.m_OnOutOfMemoryDelegate.Equals(value) & true)) {
+                                if (sinkHelper.m_OnOutOfMemoryDelegate != null && sinkHelper.m_OnOutOfMemoryDelegate.Equals(value)) {
                                     m_aEventSinkHelpers.RemoveAt(index);
                                     m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     if (count > 1) {
