@@ -122,7 +122,7 @@ namespace Autodesk.Pelvotor.ARX
         /// </summary>
         private static IntPtr m_hmodule;
         private static IntPtr m_procedure_nw_acad;
-        private static IntPtr m_procedere_acad_nw;
+        private static IntPtr m_procedure_acad_nw;
 
         /// <summary>
         /// Loads the helper module by bare file name, so the normal Windows DLL search order
@@ -224,8 +224,8 @@ namespace Autodesk.Pelvotor.ARX
                     return;
                 }
 
-                m_procedere_acad_nw = GetProcAddress(m_hmodule, "LcAcPublicAcadToNWVP");
-                if (m_procedere_acad_nw.ToInt64() == 0)
+                m_procedure_acad_nw = GetProcAddress(m_hmodule, "LcAcPublicAcadToNWVP");
+                if (m_procedure_acad_nw.ToInt64() == 0)
                 {
                     string title = NavigatorApp.m_nw_resource.FindString("nwnavigator_error", "nwnavigator_error");
                     string msg = NavigatorApp.m_nw_resource.FindString("nwnavigator_no_procedure_{0}_{1}", "nwnavigator_no_procedure_{0}_{1}");
@@ -237,7 +237,7 @@ namespace Autodesk.Pelvotor.ARX
                 // The flag is set only after both delegates exist, so callers that test
                 // m_located_exporter can always invoke either delegate.
                 m_vp_delegate_nw_acad = Marshal.GetDelegateForFunctionPointer(m_procedure_nw_acad, typeof(LcAcPublicNWToAcadVP)) as LcAcPublicNWToAcadVP;
-                m_vp_delegate_acad_nw = Marshal.GetDelegateForFunctionPointer(m_procedere_acad_nw, typeof(LcAcPublicAcadToNWVP)) as LcAcPublicAcadToNWVP;
+                m_vp_delegate_acad_nw = Marshal.GetDelegateForFunctionPointer(m_procedure_acad_nw, typeof(LcAcPublicAcadToNWVP)) as LcAcPublicAcadToNWVP;
                 m_located_exporter = true;
             }
         }
@@ -290,7 +290,6 @@ namespace Autodesk.Pelvotor.ARX
                             acad_vp_data.m_view_twist = 0.0;
                             acad_vp_data.m_height = 0.0;
                             acad_vp_data.m_perspective = 0;
-                            acad_vp_data.m_view_twist = 0.0;
                             acad_vp_data.m_lens_length = 0.0;
                             m_vp_delegate_nw_acad(ref nw_vp_data, ref acad_vp_data);
                             view.Target = new Point3d(acad_vp_data.m_target[0], acad_vp_data.m_target[1], acad_vp_data.m_target[2]);
