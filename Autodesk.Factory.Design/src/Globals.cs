@@ -15,7 +15,6 @@ namespace Autodesk.Factory.Design
 
 		private Globals()
 		{
-			return;
 		}
 
 		internal static Globals Instance
@@ -28,14 +27,12 @@ namespace Autodesk.Factory.Design
 		internal Inventor.Application InventorApplication
 		{
 			get {
-				Inventor.Application application;
 				if ( this.m_inventorApplication == null ) {
 					// Attaches to an already running Inventor; throws if none is registered. A
 					// successful lookup is cached for later calls.
 					this.m_inventorApplication = (Inventor.Application) Marshal.GetActiveObject("Inventor.Application");
 				}
-				application = this.m_inventorApplication;
-				return application;
+				return this.m_inventorApplication;
 			}
 		}
 	}

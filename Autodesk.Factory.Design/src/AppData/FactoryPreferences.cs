@@ -21,7 +21,6 @@ namespace Autodesk.Factory.Design.AppData
 			this.FloorSettings = new FloorSettings();
 			this.GridSettings = new GridSettings();
 			this.SnapSettings = new SnapSettings();
-			return;
 		}
 		public FloorSettings FloorSettings { get; set; }
 		public GridSettings GridSettings { get; set; }

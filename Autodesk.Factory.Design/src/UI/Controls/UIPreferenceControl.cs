@@ -62,7 +62,6 @@ namespace Autodesk.Factory.Design.UI.Controls
 		public UIPreferenceControl()
 		{
 			this.InitializeComponent();
-			return;
 		}
 
 		/// <summary>
@@ -71,9 +70,7 @@ namespace Autodesk.Factory.Design.UI.Controls
 		internal bool UseFactoryOnlyInterface
 		{
 			get {
-				bool useFactoryOnly;
-				useFactoryOnly = this.factoryRadioButton.Checked;
-				return useFactoryOnly;
+				return this.factoryRadioButton.Checked;
 			}
 			set {
 				this.factoryRadioButton.Checked = value;
