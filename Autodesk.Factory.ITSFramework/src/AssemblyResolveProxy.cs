@@ -38,18 +38,14 @@ internal class AssemblyResolveProxy : IDisposable
 
     private AssemblyResolveProxy()
     {
-        AppDomain domain = null;
-        domain = AppDomain.CurrentDomain;
-        domain.AssemblyResolve += new ResolveEventHandler(OnAssemblyResolve);
+        AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(OnAssemblyResolve);
     }
 
     private void Unsubscribe()
     {
-        AppDomain domain = null;
-        domain = AppDomain.CurrentDomain;
         // A freshly built delegate still removes the handler, because delegates compare equal by
         // target and method.
-        domain.AssemblyResolve -= new ResolveEventHandler(OnAssemblyResolve);
+        AppDomain.CurrentDomain.AssemblyResolve -= new ResolveEventHandler(OnAssemblyResolve);
     }
 
     /// <summary>
@@ -58,33 +54,19 @@ internal class AssemblyResolveProxy : IDisposable
     /// </summary>
     private Assembly OnAssemblyResolve(object sender, ResolveEventArgs args)
     {
-        string assemblyPath = null;
-        string fileName = null;
-        string executingPath = null;
-        string directory = null;
-        Assembly result = null;
-        AssemblyName assemblyName = null;
-        assemblyName = new System.Reflection.AssemblyName(args.Name);
-        fileName = assemblyName.Name + ".dll";
-        executingPath = Assembly.GetExecutingAssembly().Location;
-        directory = Path.GetDirectoryName(executingPath);
-        assemblyPath = Path.Combine(directory, fileName);
+        AssemblyName assemblyName = new AssemblyName(args.Name);
+        string fileName = assemblyName.Name + ".dll";
+        string executingPath = Assembly.GetExecutingAssembly().Location;
+        string directory = Path.GetDirectoryName(executingPath);
+        string assemblyPath = Path.Combine(directory, fileName);
         if (File.Exists(assemblyPath))
         {
-            object[] printArgs = null;
-            Assembly loaded = null;
-            printArgs = new object[] { assemblyPath };
-            Debug.Print("AssemblyResolveProxy - Loading assembly: {0}", printArgs);
+            Debug.Print("AssemblyResolveProxy - Loading assembly: {0}", assemblyPath);
             // LoadFrom puts the assembly in the load-from context, so later requests for the same
             // identity can bind to this copy.
-            loaded = Assembly.LoadFrom(assemblyPath);
-            result = loaded;
+            return Assembly.LoadFrom(assemblyPath);
         }
-        else
-        {
-            result = null;
-        }
-        return result;
+        return null;
     }
 
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool destroying)

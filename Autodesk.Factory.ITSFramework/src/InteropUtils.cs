@@ -11,11 +11,9 @@ internal static class InteropUtils
     /// </summary>
     internal unsafe static object ObjectFromIDispatch(DispatchHandle* iDispPtr)
     {
-        object ftmVariantObject;
         IDispatch* punkOriginal = NativeMethods.GetDispatch(iDispPtr);
-        IntPtr pUnknown = new System.IntPtr((void*) punkOriginal);
-        ftmVariantObject = Marshal.GetObjectForIUnknown(pUnknown);
-        return ftmVariantObject;
+        IntPtr pUnknown = new System.IntPtr(punkOriginal);
+        return Marshal.GetObjectForIUnknown(pUnknown);
     }
 
     /// <summary>

@@ -21,16 +21,14 @@ public static class UISettings
     /// </summary>
     internal static void Initialize(object inventorApp)
     {
-        Inventor.Application TheInventorApp = null;
-        
-        TheInventorApp = inventorApp as Inventor.Application;
-        if ((object) TheInventorApp != null)
+        Inventor.Application application = inventorApp as Inventor.Application;
+        if (application != null)
         {
             int previousCount = InitCount;
             InitCount = InitCount + 1;
             if (previousCount == 0)
             {
-                UISettings.TheInventorApp = TheInventorApp;
+                TheInventorApp = application;
             }
         }
     }
@@ -52,16 +50,7 @@ public static class UISettings
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool Initialized()
     {
-        bool ftmVariantObject;
-        if (InitCount > 0)
-        {
-            ftmVariantObject = true;
-        }
-        else
-        {
-            ftmVariantObject = false;
-        }
-        return ftmVariantObject;
+        return InitCount > 0;
     }
 
     /// <summary>
@@ -75,7 +64,7 @@ public static class UISettings
         {
             string fontName = TheInventorApp.GeneralOptions.TextAppearance;
             int fontSize = TheInventorApp.GeneralOptions.TextSize;
-            font = new System.Drawing.Font(fontName, (float) fontSize);
+            font = new System.Drawing.Font(fontName, fontSize);
         }
         else
         {
@@ -90,12 +79,10 @@ public static class UISettings
     /// </summary>
     private static IWin32Window GetInventorFrameWnd()
     {
-        System.Windows.Forms.NativeWindow window = null;
-
         IWin32Window frameWindow;
         if (TheInventorApp != null)
         {
-            window = new System.Windows.Forms.NativeWindow();
+            System.Windows.Forms.NativeWindow window = new System.Windows.Forms.NativeWindow();
             // MainFrameHWND is converted to IntPtr before being attached to the NativeWindow.
             IntPtr handle = (IntPtr) TheInventorApp.MainFrameHWND;
             window.AssignHandle(handle);
