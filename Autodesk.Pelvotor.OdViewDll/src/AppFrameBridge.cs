@@ -52,11 +52,8 @@ namespace Autodesk.Pelvotor.OdViewDll
             if (AppFrameBridgeGlobals.appFrame != null) {
                 odViewDLL.AdAppFrame_UpdateAppButton(AppFrameBridgeGlobals.appFrame);
             }
-            // The event is copied to a local before the call so a handler removed in between
-            // cannot cause a null call. It is raised even when no frame exists.
-            EventHandler appButtonChanged = AppButtonChanged;
-            EventArgs e = new EventArgs();
-            appButtonChanged?.Invoke(null, e);
+            // The event is raised even when no frame exists.
+            AppButtonChanged?.Invoke(null, new EventArgs());
         }
 
         /// <summary>
@@ -83,9 +80,7 @@ namespace Autodesk.Pelvotor.OdViewDll
                         odViewDLL.AdApp_SetLightTheme(odViewDLL.AdApp_GetMDIClient());
                         break;
                 }
-                EventHandler airLookThemeChanged = AIRLookThemeChanged;
-                EventArgs e = new EventArgs();
-                airLookThemeChanged?.Invoke(null, e);
+                AIRLookThemeChanged?.Invoke(null, new EventArgs());
                 // The native frame is themed only after event handlers have run.
                 if (AppFrameBridgeGlobals.appFrame != null) {
                     odViewDLL.AdAppFrame_ApplyDarkTheme(AppFrameBridgeGlobals.appFrame, AppFrameBridgeGlobals.hWndMainFrame);
@@ -98,7 +93,7 @@ namespace Autodesk.Pelvotor.OdViewDll
             if (AppFrameBridgeGlobals.appFrame != null) {
                 WindowHandle* hwnd = odViewDLL.GetApplicationFrameWindow(AppFrameBridgeGlobals.appFrame);
                 if (hwnd != null) {
-                    Autodesk.Pelvotor.OdViewDll.odViewDLL.RedrawWindow(hwnd, null, null, 257);
+                    odViewDLL.RedrawWindow(hwnd, null, null, 257);
                 }
             }
         }
@@ -114,9 +109,7 @@ namespace Autodesk.Pelvotor.OdViewDll
 
         public static void OnAIRLookThemeChanged()
         {
-            EventHandler airLookThemeChanged = AIRLookThemeChanged;
-            EventArgs e = new EventArgs();
-            airLookThemeChanged?.Invoke(null, e);
+            AIRLookThemeChanged?.Invoke(null, new EventArgs());
         }
 
         public static unsafe void EnableApplicationButton(bool enabled)

@@ -237,7 +237,7 @@ namespace Autodesk.Pelvotor.OdViewDll
 
 	public static bool IsAutomated() 
 		{	
-			return Module1.IsNativeStateReady();
+			return Module1.IsAutomated();
 		}
 
 		/// <summary>
@@ -285,17 +285,17 @@ namespace Autodesk.Pelvotor.OdViewDll
 
 		public static void EnableProgressWhenAutomated()
 		{
-			Module1.ShutdownNativeState();
+			Module1.EnableProgressWhenAutomated();
 		}
 
 		public static void DisableProgressWhenAutomated()
 		{
-			Module1.ResetNativeState();
+			Module1.DisableProgressWhenAutomated();
 		}
 
 		public static bool IsCOMAutomationAction()
 		{
-			return Module1.IsNativeRuntimeActive();
+			return Module1.IsCOMAutomationAction();
 		}
 
 		public static void SetCOMAutomationAction(bool b)

@@ -40,7 +40,7 @@ namespace Autodesk.Pelvotor.OdViewDll {
       m_old_hwnd = null;
       // Registration happens here, so constructing a second instance for the same id throws from
       // Dictionary.Add.
-      DialogHandlesById.Add((int)bar->GetToolbarId(), this);
+      DialogHandlesById.Add(bar->GetToolbarId(), this);
     }
 
     /// <summary>

@@ -35,11 +35,10 @@ namespace Autodesk.Pelvotor.OdViewDll
           // when calling CanExecute.
           Command cmd = (Command)(Autodesk.Pelvotor.Gui.Command.CommandManager.FindCommand(command_name));
 
-          bool enable;
-          bool on = false;
+          bool on;
           // Both enabled and pressed states come from the command system, so the toolbar mirrors
           // its view.
-          enable = cmd.CanExecute(command, out on);
+          bool enable = cmd.CanExecute(command, out on);
 
           command.Enabled = enable;
           command.On = on;

@@ -234,16 +234,15 @@ internal struct LcUWideString
     [SpecialName]
     public unsafe static void ConstructRange(LcUWideString* b, LcUWideString* e)
     {
-        Module1.anm(b, e);
+        Module1.ConstructWideStrings(b, e);
     }
 
     [SpecialName]
     public unsafe static void DestroyRange(LcUWideString* b)
     {
-        Module1.ano(b);
+        Module1.DestroyWideString(b);
     }
 
-    // Fields
     private long pszText;
 }
 
@@ -256,27 +255,24 @@ namespace ATL
 
     internal struct NativeRange
     {
-        // Methods
         [SpecialName]
         public unsafe static void ConstructRange(NativeRange* b, NativeRange* e)
         {
-            Module1.alz(b, e);
+            Module1.ConstructNativeRanges(b, e);
         }
 
         [SpecialName]
         public unsafe static void DestroyRange(NativeRange* b)
         {
-            Module1.ama(b);
+            Module1.DestroyNativeRange(b);
         }
 
-        // Fields
         private long m_data;
     }
 }
 
 internal class Marshaller
 {
-    // Methods
     private Marshaller()
     {
     }
@@ -327,7 +323,6 @@ internal class Marshaller
         return message;
     }
 
-    // Fields
     private static String EXCEPTION_TYPE = "nwAPI.ExceptionType";
     private static String EXCEPTION_MESSAGE = "nwAPI.ExceptionMessage";
     private static String EXCEPTION_BASE_MESSAGE = "nwAPI.ExceptionBaseMessage";
@@ -339,14 +334,12 @@ namespace stlp_std.priv
 {
     internal struct LongSlot
     {
-        // Methods
         [SpecialName]
         public unsafe static void Assign(LongSlot* b, LongSlot* e)
         {
             *(long*)b = *(long*)e;
         }
 
-        // Fields
         private long m_value;
     }
 }
@@ -359,7 +352,6 @@ namespace std
 
     internal struct NoOpHelper
     {
-        // Methods
         [SpecialName]
         public unsafe static void Release(NoOpHelper* b, NoOpHelper* e)
         {

@@ -105,7 +105,7 @@ namespace Autodesk.Pelvotor.OdViewDll
 				barHeight = images.Height + 1; // is a full bar, the show amount of bar is determined by maximum/minimum ...
 				int imageIndex = m_image_index;
 				// An index of -1 means no image is drawn.
-				if (imageIndex != -1)
+				if (imageIndex != nullImage)
 					m_images.DrawToGraphic(graphics, imageIndex, 0, 0);
 			}
 			else // not image for these
@@ -141,8 +141,8 @@ namespace Autodesk.Pelvotor.OdViewDll
 		static int nullImage = (-1);
 
 		int m_value = 0;
-		int m_image_index = (-1);
-		int m_base_image_index = (-1);
+		int m_image_index = nullImage;
+		int m_base_image_index = nullImage;
 
 		Autodesk.Pelvotor.Gui.Logic.NWImageList m_images = null;
 

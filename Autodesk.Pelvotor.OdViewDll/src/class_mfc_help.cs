@@ -43,9 +43,8 @@ namespace Autodesk.Pelvotor.OdViewDll
 
 		public virtual void ShowHelp()
 		{
-			OverrideHelpHandler eventDelegate;
 			OverrideHelpArgs args = new OverrideHelpArgs();
-			eventDelegate = _E;
+			OverrideHelpHandler eventDelegate = m_subscribedHelpHandlers;
 			if (eventDelegate != null)
 			{
 				eventDelegate(this, args);
@@ -90,14 +89,14 @@ namespace Autodesk.Pelvotor.OdViewDll
 
 		public MFCHelp()
 		{
-			_E = null;
+			m_subscribedHelpHandlers = null;
 			m_id = String.Empty;
 			m_helpfile = ms_default_helpfile;
 		}
 
 		public MFCHelp(string help_id)
 		{
-			_E = null;
+			m_subscribedHelpHandlers = null;
 			m_id = help_id;
 			m_helpfile = ms_default_helpfile;
 		}
@@ -109,8 +108,7 @@ namespace Autodesk.Pelvotor.OdViewDll
 			//
 			// Copy to a temporary variable to be thread-safe.
 			//
-			OverrideHelpHandler eventDelegate;
-			eventDelegate = m_overrideHelpEvent;
+			OverrideHelpHandler eventDelegate = m_overrideHelpEvent;
 			if (eventDelegate != null)
 			{
 				eventDelegate(value0, value1);
@@ -119,7 +117,7 @@ namespace Autodesk.Pelvotor.OdViewDll
 
 		public void SubscribeOverrideHelp (Autodesk.Pelvotor.Gui.Interface.OverrideHelpHandler handler)
 		{
-			_E = (OverrideHelpHandler)System.Delegate.Combine(_E, handler);
+			m_subscribedHelpHandlers = (OverrideHelpHandler)System.Delegate.Combine(m_subscribedHelpHandlers, handler);
 		}
 
 		/// <summary>
@@ -128,7 +126,7 @@ namespace Autodesk.Pelvotor.OdViewDll
 		/// </summary>
 		public void remove (Autodesk.Pelvotor.Gui.Interface.OverrideHelpHandler handler)
 		{
-			_E = (OverrideHelpHandler)System.Delegate.Remove(_E, handler);
+			m_subscribedHelpHandlers = (OverrideHelpHandler)System.Delegate.Remove(m_subscribedHelpHandlers, handler);
 		}
 		#endregion
 
@@ -136,7 +134,7 @@ namespace Autodesk.Pelvotor.OdViewDll
 		static private string ms_default_helpfile = "placeholder.hlp";
 
 		private OverrideHelpHandler m_overrideHelpEvent;
-		private OverrideHelpHandler _E;
+		private OverrideHelpHandler m_subscribedHelpHandlers;
 
 		private string m_id;
 		private string m_helpfile;
@@ -148,13 +146,13 @@ namespace Autodesk.Pelvotor.OdViewDll
 		abstract public void Run();
 
 		/// <summary>
-		/// m_startup holds the instance only while ReleaseNativeState runs, and is cleared after
+		/// m_startup holds the instance only while CallProtectedStartup runs, and is cleared after
 		/// that call returns.
 		/// </summary>
 		static public void CallStartup(StackOverflowProtectedStartup startup)
 		{
 			m_startup = startup;
-			Module1.ReleaseNativeState();
+			Module1.CallProtectedStartup();
 			m_startup = null;
 		}
 

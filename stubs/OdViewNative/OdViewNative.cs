@@ -161,22 +161,22 @@ public static unsafe class Module1
         return doc;
     }
 
-    public static bool IsNativeStateReady()
+    public static bool IsAutomated()
     {
         return automated;
     }
 
-    public static void ShutdownNativeState()
+    public static void EnableProgressWhenAutomated()
     {
         progressWhenAutomated = true;
     }
 
-    public static void ResetNativeState()
+    public static void DisableProgressWhenAutomated()
     {
         progressWhenAutomated = false;
     }
 
-    public static bool IsNativeRuntimeActive()
+    public static bool IsCOMAutomationAction()
     {
         return comAutomationAction;
     }
@@ -187,7 +187,7 @@ public static unsafe class Module1
     }
 
     /// <summary>Runs the startup that StackOverflowProtectedStartup.CallStartup hands over.</summary>
-    public static void ReleaseNativeState()
+    public static void CallProtectedStartup()
     {
         StackOverflowProtectedStartup.m_startup.Run();
     }
@@ -302,7 +302,7 @@ public static unsafe class Module1
         return partition->linearUnits;
     }
 
-    internal static void anm(LcUWideString* b, LcUWideString* e)
+    internal static void ConstructWideStrings(LcUWideString* b, LcUWideString* e)
     {
         for (LcUWideString* p = b; p < e; p++)
         {
@@ -310,7 +310,7 @@ public static unsafe class Module1
         }
     }
 
-    internal static void ano(LcUWideString* b)
+    internal static void DestroyWideString(LcUWideString* b)
     {
         *b = default(LcUWideString);
     }
@@ -333,7 +333,7 @@ namespace ATL
             return list.fileCount;
         }
 
-        internal static void alz(NativeRange* b, NativeRange* e)
+        internal static void ConstructNativeRanges(NativeRange* b, NativeRange* e)
         {
             for (NativeRange* p = b; p < e; p++)
             {
@@ -341,7 +341,7 @@ namespace ATL
             }
         }
 
-        internal static void ama(NativeRange* b)
+        internal static void DestroyNativeRange(NativeRange* b)
         {
             *b = default(NativeRange);
         }
